@@ -53,6 +53,7 @@ namespace Quantum.Framework.ServiceTest
             // QuantumApplicationConfig is applied a second time, after app configuration loading.
             hostBuilder.QuantumApplicationConfig(QuantumApplicationBuildContext);
             hostBuilder.UseServiceProviderFactory(new QuantumServcieProviderFactory());
+            hostBuilder.ConfigureContainer<Autofac.ContainerBuilder>(containerBuilder => Options.OnAdvancedConfigureService?.Invoke(containerBuilder));
             // 这里 static 的 Singleton<ITypeFinder> Instance 依赖反射绑定 
             hostBuilder.ConfigureServices((hostBuilderContext, services) =>
             {

@@ -1,0 +1,9 @@
+namespace Quantum.Framework
+{
+    /// <summary>
+    /// The work context that application code receives.
+    /// </summary>
+    public interface IWorkContext : IWorkContextCore
+    {
+    }
+}
