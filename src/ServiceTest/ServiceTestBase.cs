@@ -9,11 +9,12 @@ namespace Quantum.Framework.ServiceTest
 {
     /// <summary>
     /// One ServiceTestHost fixture is shared by all tests in a class, so the host is built once and
-    /// reused.
+    /// reused. Each test instance disposes its own scope.
     /// </summary>
-    public abstract class ServiceTestBase : IClassFixture<ServiceTestHost>
+    public abstract class ServiceTestBase : IClassFixture<ServiceTestHost>, IDisposable
     {
         private IWorkContextCore _currentWorkContext;
+        private IServiceScope _currentServiceScope;
         protected ServiceTestHost TestHost { get; }
 
         protected IWorkContextCore WorkContext => _currentWorkContext;
@@ -90,9 +91,10 @@ namespace Quantum.Framework.ServiceTest
                         TestHost.BuildServiceTestHost();
                     }
                     //在这里只能确定ROOT 不知道具体的 ScopeProvider这块
-                    InitService(WorkContexts.QuantumContexts.Context.RootServiceProvider);
+                    InitService(TestHost.DefaultHost.Services);
                     //直接用这个吧。ScopeProvider统一化
-                    var scope = WorkContexts.WorkContextScopeCreateExtensions.CreateScopeWithWorkContext(WorkContexts.QuantumContexts.Context.RootServiceProvider);
+                    var scope = WorkContexts.WorkContextScopeCreateExtensions.CreateScopeWithWorkContext(TestHost.DefaultHost.Services);
+                    _currentServiceScope = scope.ServiceScope;
                     // Must be set before StartupService so a re-entrant InitTestHost call returns
                     // early.
                     _currentWorkContext = scope.WorkContext;
@@ -103,6 +105,9 @@ namespace Quantum.Framework.ServiceTest
             }
         }
 
-
+        public void Dispose()
+        {
+            _currentServiceScope?.Dispose();
+        }
     }
 }

@@ -13,11 +13,16 @@ using Xunit.Abstractions;
 
 namespace Quantum.Framework.Tests
 {
-    /// <summary>
-    /// The only ServiceTestBase class of this assembly: each fixture's build replaces process-wide state.
-    /// </summary>
     public class ServiceTestBaseTests : ServiceTestBase
     {
+        class OtherTestClass : ServiceTestBase
+        {
+            public OtherTestClass(ServiceTestHost serviceTestHost, ITestOutputHelper testOutputHelper)
+                : base(serviceTestHost, testOutputHelper)
+            {
+            }
+        }
+
         class CollectionService { }
 
         class ContainerService { }
@@ -70,6 +75,15 @@ namespace Quantum.Framework.Tests
             var nextTest = new ServiceTestBaseTests(TestHost, _testOutputHelper);
 
             Assert.NotSame(WorkContext.ServiceProvider.GetService<ScopedService>(), nextTest.WorkContext.ServiceProvider.GetService<ScopedService>());
+        }
+
+        [Fact]
+        public void ScopesComeFromTheClassOwnHostAfterAnotherClassBuildsItsHost()
+        {
+            new OtherTestClass(new ServiceTestHost(), _testOutputHelper);
+            var nextTest = new ServiceTestBaseTests(TestHost, _testOutputHelper);
+
+            Assert.NotNull(nextTest.WorkContext.ServiceProvider.GetService<CollectionService>());
         }
 
         [Fact]
