@@ -5,7 +5,6 @@ using Microsoft.Extensions.Hosting;
 using Quantum.Framework.Infrastructure.TypeFinders;
 using Quantum.Framework.ServiceTest;
 using Quantum.Framework.WebApp.Hosting;
-using Quantum.Framework.WorkContexts;
 using System;
 using System.Collections.Generic;
 using Xunit;
